@@ -2,8 +2,8 @@ using Com.Solderio.DrateLor.Model;
 using System.Linq.Expressions;
 
 using System.Threading;
-using System.Data.EntityClient;
-using System.Data.Objects;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
 
 namespace Com.Solderio.DrateLor.Repository
 {

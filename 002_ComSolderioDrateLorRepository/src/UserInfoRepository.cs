@@ -4,7 +4,7 @@ using System.Linq;
 using Com.Solderio.DrateLor.Model;
 using System.Linq.Expressions;
 using Com.Solderio.DrateLor.IRepository;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 namespace Com.Solderio.DrateLor.Repository
 {
     public class UserInfoRepository : BaseRepository, IUserInfoRepository
@@ -48,7 +48,7 @@ namespace Com.Solderio.DrateLor.Repository
                 object temp = new UserInfo();//临时对象
                 if (GetSession().TryGetObjectByKey(entity.EntityKey, out temp))
                 {
-                    GetSession().ObjectStateManager.ChangeObjectState(temp, System.Data.EntityState.Deleted);
+                    GetSession().ObjectStateManager.ChangeObjectState(temp, System.Data.Entity.EntityState.Deleted);
                     GetSession().Detach(temp);
                 }
 
@@ -56,7 +56,7 @@ namespace Com.Solderio.DrateLor.Repository
 
                 // Marking the entity modified writes every column on save, not only the changed
                 // ones.
-                GetSession().ObjectStateManager.ChangeObjectState(entity, System.Data.EntityState.Modified);
+                GetSession().ObjectStateManager.ChangeObjectState(entity, System.Data.Entity.EntityState.Modified);
                 GetSession().SaveChanges();
                 return true;
             }

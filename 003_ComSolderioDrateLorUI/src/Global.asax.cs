@@ -5,7 +5,6 @@ using System.Web.Routing;
 using Spring.Context;
 using Spring.Context.Support;
 using Spring.Web.Mvc;
-using Spring.Web.Support;
 
 namespace Com.Solderio.DrateLor.UI
 {
@@ -32,7 +31,7 @@ namespace Com.Solderio.DrateLor.UI
 
         protected void Application_Start()
         {
-            
+            log4net.Config.XmlConfigurator.Configure();
             // 注册控制器类型。
             ControllerBuilder.Current.SetControllerFactory(typeof(SpringControllerFactory));
             AreaRegistration.RegisterAllAreas();

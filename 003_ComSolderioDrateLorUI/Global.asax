@@ -1,0 +1,1 @@
+<%@ Application Inherits="Com.Solderio.DrateLor.UI.MvcApplication" Language="C#" %>
