@@ -84,4 +84,19 @@ public class SiteTests(SiteFixture site) : IClassFixture<SiteFixture>
         Assert.ThrowsAny<HttpRequestException>(() => site.Get("UserInfo/NoSuchAction"));
         Assert.Equal(application + 1, LogCount("ERROR MvcApplication"));
     }
+
+    [Fact]
+    public void PageBelowOneShowsPageOne()
+    {
+        Assert.Equal(site.Get("UserInfo/Index?pageindex=1"), site.Get("UserInfo/Index?pageindex=0"));
+    }
+
+    [Fact]
+    public void FailedDeleteDoesNotBreakLaterUpdates()
+    {
+        string id = site.AddUser(NewName());
+        Assert.Contains("删除失败", site.Get("UserInfo/Delete/no-such-id"));
+        for (int i = 0; i < 20; i++)
+            Assert.Contains("修改成功", site.Post("UserInfo/UpdateUser", "ID=" + id, "UserName=" + NewName()));
+    }
 }

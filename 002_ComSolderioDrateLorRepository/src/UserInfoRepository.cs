@@ -63,6 +63,8 @@ namespace Com.Solderio.DrateLor.Repository
             catch (Exception ex)
             {
                 log.Error(ex);
+                // The failed entity stays in the thread's context and would fail every later save.
+                CloseSession();
                 return false;
             }
           
@@ -92,6 +94,8 @@ namespace Com.Solderio.DrateLor.Repository
             catch (Exception ex)
             {
                 log.Error(ex);
+                // The failed entity stays in the thread's context and would fail every later save.
+                CloseSession();
                 return false;
             }
            
@@ -105,7 +109,9 @@ namespace Com.Solderio.DrateLor.Repository
         {
             GetSession().UserInfoes.MergeOption = MergeOption.PreserveChanges;
             // The page number starts at 1. For example, page 3 with limit 10 skips 20 rows. A page
-            // of 0 gives a negative skip.
+            // number or page size below 1 is taken as 1.
+            if (satart < 1) satart = 1;
+            if (limit < 1) limit = 1;
             int offset = (satart - 1) * limit;
             var q = from a in GetSession().UserInfoes select a;
             q = q.OrderByDescending(a => a.UserName).Skip(offset).Take(limit);
