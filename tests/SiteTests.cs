@@ -92,10 +92,11 @@ public class SiteTests(SiteFixture site) : IClassFixture<SiteFixture>
     }
 
     [Fact]
-    public void FailedDeleteDoesNotBreakLaterUpdates()
+    public void FailedDeleteOrUpdateDoesNotBreakLaterUpdates()
     {
         string id = site.AddUser(NewName());
         Assert.Contains("删除失败", site.Get("UserInfo/Delete/no-such-id"));
+        Assert.Contains("修改失败", site.Post("UserInfo/UpdateUser", "ID=no-such-id", "UserName=" + NewName()));
         for (int i = 0; i < 20; i++)
             Assert.Contains("修改成功", site.Post("UserInfo/UpdateUser", "ID=" + id, "UserName=" + NewName()));
     }
