@@ -7,7 +7,7 @@ namespace Com.Solderio.DrateLor.Tests;
 public sealed class SiteFixture : IDisposable
 {
     public static readonly string Root = FindRoot(AppContext.BaseDirectory);
-    public static readonly string LogFile = Path.Combine(Root, "003_ComSolderioDrateLorUI/App_Data/logs/app.log");
+    public static readonly string LogFile = Path.Combine(Root, "Com.Solderio.DrateLor.UI/App_Data/logs/app.log");
     private readonly HttpClient client = new() { BaseAddress = new Uri("http://127.0.0.1:8080/"), Timeout = TimeSpan.FromMinutes(2) };
     private readonly Process site;
 
