@@ -11,7 +11,7 @@ namespace Com.Solderio.DrateLor.IRepository
         bool Save(UserInfo entity);
         bool Update(UserInfo entity);
         bool Delete(UserInfo entity);
-        IList<UserInfo> GetUserList(int satart, int limit, UserCondition cond);
+        IList<UserInfo> GetUserList(int pageStart, int limit, UserCondition cond);
         int GetCount(UserCondition cond);
         UserInfo GetUserByID(string ID);
     }

@@ -45,7 +45,7 @@ namespace Com.Solderio.DrateLor.Repository
             {
                 //分离EF中相关实体 防止被覆盖
                 entity.EntityKey = GetSession().CreateEntityKey("UserInfoes", entity);
-                object temp = new UserInfo();//临时对象
+                object temp;//临时对象
                 if (GetSession().TryGetObjectByKey(entity.EntityKey, out temp))
                 {
                     GetSession().ObjectStateManager.ChangeObjectState(temp, System.Data.Entity.EntityState.Deleted);
@@ -76,7 +76,7 @@ namespace Com.Solderio.DrateLor.Repository
             try
             {
                 entity.EntityKey = GetSession().CreateEntityKey("UserInfoes", entity);
-                object temp = new UserInfo();//临时对象
+                object temp;//临时对象
                 // The tracked instance is deleted when there is one, because attaching a second
                 // object with the same key would throw.
                 if (GetSession().TryGetObjectByKey(entity.EntityKey, out temp))
@@ -105,14 +105,14 @@ namespace Com.Solderio.DrateLor.Repository
 
         #region 查询接口
 
-        public IList<UserInfo> GetUserList(int satart, int limit, UserCondition cond)
+        public IList<UserInfo> GetUserList(int pageStart, int limit, UserCondition cond)
         {
             GetSession().UserInfoes.MergeOption = MergeOption.PreserveChanges;
             // The page number starts at 1. For example, page 3 with limit 10 skips 20 rows. A page
             // number or page size below 1 is taken as 1.
-            if (satart < 1) satart = 1;
+            if (pageStart < 1) pageStart = 1;
             if (limit < 1) limit = 1;
-            int offset = (satart - 1) * limit;
+            int offset = (pageStart - 1) * limit;
             var q = from a in GetSession().UserInfoes select a;
             q = q.OrderByDescending(a => a.UserName).Skip(offset).Take(limit);
             // Reloads the matching entities from the database, so values still cached in the
